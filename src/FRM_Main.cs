@@ -427,6 +427,43 @@ namespace CaldeRex
 
 		private void EncdecFileDataSet(System.Collections.ArrayList FileList)
 		{}
+
+		private System.Windows.Forms.Button NowBtn;										// 押されたボタン
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public FRM_Main()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// ﾌｧｲﾙ選択ボタン（全ページ共通）
+		/// </summary>
+		private void BTN_File_Slt_Click(object sender, EventArgs e)
+		{
+			NowBtn = (System.Windows.Forms.Button)sender;
+			File_Select();
+		}
+
+		/// <summary>
+		/// ﾌｧｲﾙ保存ボタン（全ページ共通）
+		/// </summary>
+		private void BTN_File_Save_Click(object sender, EventArgs e)
+		{
+			NowBtn = (System.Windows.Forms.Button)sender;
+			File_Save();
+		}
+
+		/// <summary>
+		/// プロジェクタの出力選択：選んだ出力の設定を表示
+		/// </summary>
+		private void CMB_PJ_Out_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			PJNum = this.CMB_PJ_Out.SelectedIndex;
+			SetPJAckFormInit();
+			PJDataSet();
+		}
 		
 	}
 }
