@@ -429,6 +429,9 @@ namespace CaldeRex
 		{}
 
 		private System.Windows.Forms.Button NowBtn;										// 押されたボタン
+		private US_DATA US_Data = new US_DATA();										// ユーザー設定
+		private ENCDEC_DATA EncDec_Data = new ENCDEC_DATA();							// 入出力調整設定
+		private EDID_DATA EDID_Data = new EDID_DATA();									// EDID設定
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
@@ -463,6 +466,96 @@ namespace CaldeRex
 			PJNum = this.CMB_PJ_Out.SelectedIndex;
 			SetPJAckFormInit();
 			PJDataSet();
+		}
+
+		/// <summary>
+		/// コンボボックスと値の受け渡し
+		/// </summary>
+		/// <param name="Show">true:値を表示（項目番号＝値） false:表示を値に取込</param>
+		private static void CmbLink(System.Windows.Forms.ComboBox Cmb, ref byte Value, bool Show)
+		{
+			if(Show)
+			{
+				Cmb.SelectedIndex = Value;
+			}else{
+				Value = byte.Parse(Cmb.Text);
+			}
+		}
+
+		/// <summary>
+		/// ユーザー設定の表示（Show=false:表示を取込）
+		/// </summary>
+		private void UserDataSet(bool Show = true)
+		{
+			CmbLink(this.CMB_Out1, ref this.US_Data.btPj_ctl_mode[0], Show);			// PJ方式
+			CmbLink(this.CMB_Out2, ref this.US_Data.btPj_ctl_mode[1], Show);
+			CmbLink(this.CMB_Out3, ref this.US_Data.btPj_ctl_mode[2], Show);
+			CmbLink(this.CMB_Lansu, ref this.US_Data.btLansu, Show);					// LAN方式
+			CmbLink(this.CMB_Off, ref this.US_Data.btOff, Show);						// 終了時の動作
+			CmbLink(this.CMB_Ini_ch, ref this.US_Data.btIni_ch[0], Show);				// 起動時のCH
+			CmbLink(this.CMB_Ini_ch2, ref this.US_Data.btIni_ch[1], Show);
+			CmbLink(this.CMB_Ini_ch3, ref this.US_Data.btIni_ch[2], Show);
+			CmbLink(this.CMB_Audio_out_ch, ref this.US_Data.btAudio_out_ch, Show);		// 音声出力の出力先選択
+			CmbLink(this.CMB_Vol_Sel_1, ref this.US_Data.btVol_sel[0], Show);			// 音量切替
+			CmbLink(this.CMB_Vol_Sel_2, ref this.US_Data.btVol_sel[1], Show);
+			CmbLink(this.CMB_Vol_Sel_3, ref this.US_Data.btVol_sel[2], Show);
+			CmbLink(this.CMB_Vol_Sel_4, ref this.US_Data.btVol_sel[3], Show);
+			CmbLink(this.CMB_Vol_Sel_5, ref this.US_Data.btVol_sel[4], Show);
+			CmbLink(this.CMB_Vol_Sel_6, ref this.US_Data.btVol_sel[5], Show);
+			CmbLink(this.CMB_Vol_Sel_7, ref this.US_Data.btVol_sel[6], Show);
+			CmbLink(this.CMB_Vol_Sel_8, ref this.US_Data.btVol_sel[7], Show);
+			CmbLink(this.CMB_Vol_Sel_9, ref this.US_Data.btVol_sel[8], Show);
+			CmbLink(this.CMB_Vol_Sel_10, ref this.US_Data.btVol_sel[9], Show);
+			CmbLink(this.CMB_Vol_Sel_11, ref this.US_Data.btVol_sel[10], Show);
+			for (int i=0;i<CMB_PjCmd_Ary_Out.GetLength(0);i++)
+			{for (int j=0;j<CMB_PjCmd_Ary_Out.GetLength(1);j++)
+			{CmbLink(this.CMB_PjCmd_Ary_Out[i,j], ref this.US_Data.btPj_cmd[i,j], Show);}}	// プロジェクタコマンド
+		}
+
+		/// <summary>
+		/// 入出力調整設定の表示（Show=false:表示を取込）
+		/// </summary>
+		private void EncDecDataSet(bool Show = true)
+		{
+			CmbLink(this.CMB_Out_size, ref this.EncDec_Data.btOut_size, Show);			// 出力サイズ
+			CmbLink(this.CMB_HDCP_mask, ref this.EncDec_Data.btHDCP_mask, Show);		// HDCPマスク
+			CmbLink(this.CMB_HDMI_av_out, ref this.EncDec_Data.btHDMI_av_out, Show);	// HDMIアナログ　音声
+			CmbLink(this.CMB_btSDI_av_out1, ref this.EncDec_Data.btSDI_av_out[0], Show);	// SDIアナログ音声
+			CmbLink(this.CMB_btSDI_av_out2, ref this.EncDec_Data.btSDI_av_out[1], Show);
+			CmbLink(this.CMB_btSDI_av_out3, ref this.EncDec_Data.btSDI_av_out[2], Show);
+			CmbLink(this.CMB_Line_gain1, ref this.EncDec_Data.btLine_gain[0], Show);	// アナログ音声入力レベル
+			CmbLink(this.CMB_Line_gain2, ref this.EncDec_Data.btLine_gain[1], Show);
+			CmbLink(this.CMB_SDI_out1_1, ref this.EncDec_Data.btSDI_out[0,0], Show);	// SDI出力サイズ
+			CmbLink(this.CMB_SDI_out1_2, ref this.EncDec_Data.btSDI_out[0,1], Show);
+			CmbLink(this.CMB_SDI_out2_1, ref this.EncDec_Data.btSDI_out[1,0], Show);
+			CmbLink(this.CMB_SDI_out2_2, ref this.EncDec_Data.btSDI_out[1,1], Show);
+			CmbLink(this.CMB_Off_color, ref this.EncDec_Data.btOff_color, Show);		// カラーオフ
+			CmbLink(this.CMB_EDID_GetTime, ref this.EncDec_Data.btEDID_GetTime, Show);	// EDIDデータ吸い出しタイミング
+		}
+
+		/// <summary>
+		/// ﾄﾗｯｷﾝｸﾞ・ｽｸﾘｰﾝ画面の表示（Show=false:表示を取込）
+		/// </summary>
+		private void SetDataSet(bool Show = true)
+		{
+			CmbLink(this.CMB_resolution, ref this.EncDec_Data.btOut_format, Show);		// 出力フォーマット
+			CmbLink(this.CMB_scaler, ref this.EncDec_Data.btScl_aspct, Show);			// 縦横比
+		}
+
+		/// <summary>
+		/// EDID選択の表示（Show=false:表示を取込）
+		/// </summary>
+		private void EDIDDataSet(bool Show = true)
+		{
+			CmbLink(this.CMB_HDMI1_EDID, ref this.EDID_Data.btEDID_sel[0], Show);
+			CmbLink(this.CMB_HDMI2_EDID, ref this.EDID_Data.btEDID_sel[1], Show);
+			CmbLink(this.CMB_HDMI3_EDID, ref this.EDID_Data.btEDID_sel[2], Show);
+			CmbLink(this.CMB_HDMI4_EDID, ref this.EDID_Data.btEDID_sel[3], Show);
+			CmbLink(this.CMB_HDMI5_EDID, ref this.EDID_Data.btEDID_sel[4], Show);
+			CmbLink(this.CMB_HDMI6_EDID, ref this.EDID_Data.btEDID_sel[5], Show);
+			CmbLink(this.CMB_VGA1_EDID, ref this.EDID_Data.btEDID_sel[6], Show);
+			CmbLink(this.CMB_VGA2_EDID, ref this.EDID_Data.btEDID_sel[7], Show);
+			CmbLink(this.CMB_VGA3_EDID, ref this.EDID_Data.btEDID_sel[8], Show);
 		}
 		
 	}
