@@ -557,6 +557,60 @@ namespace CaldeRex
 			CmbLink(this.CMB_VGA2_EDID, ref this.EDID_Data.btEDID_sel[7], Show);
 			CmbLink(this.CMB_VGA3_EDID, ref this.EDID_Data.btEDID_sel[8], Show);
 		}
+
+		/// <summary>
+		/// 値を一行に一つ書く（配列は要素順、二次元配列は行ごと）
+		/// </summary>
+		private static void FileDataWrite(StreamWriter WR, params object[] Data)
+		{
+			foreach(object o in Data)
+			{
+				if(o is Array)
+				{foreach(byte b in (Array)o){WR.WriteLine(b);}}
+				else
+				{WR.WriteLine(o);}
+			}
+		}
+
+		/// <summary>
+		/// <para>ファイル書き込み</para>
+		/// <para>ユーザー設定，エンコード設定，EDID設定用</para>
+		/// </summary>
+		/// <param name="filename">保存するファイル</param>
+		/// <remarks>各フォームの表示を取り込み、FileDataSetと同じ順に書く</remarks>
+		private void FileDataWrite_Usr_Mnt_Encdec(string filename)
+		{
+			//各フォームの表示を取込（"No Data"のままなら例外）
+			UserDataSet(false);
+			EncDecDataSet(false);
+			SetDataSet(false);
+			EDIDDataSet(false);
+			StreamWriter WR = new StreamWriter(filename, false, System.Text.Encoding.Default);
+			try
+			{
+				//先頭行はFile_Selectが確認する
+				WR.WriteLine("ELMEVIO-7083");
+				// ユーザーデータ
+				FileDataWrite(WR, US_Data.btPj_use, US_Data.btPj_ctl_mode, US_Data.btLansu, US_Data.btSousa_mode, US_Data.btStandby,
+					US_Data.btPower_link, US_Data.btOff, US_Data.btPwrcon_timing, US_Data.btPj_off_mode, US_Data.btOn_blink,
+					US_Data.btInchg_link, US_Data.btOption_link, US_Data.btKey_lock, US_Data.btLast_mem, US_Data.btIni_ch,
+					US_Data.btExt_power, US_Data.btStandby_led, US_Data.btAll_vol_ei, US_Data.btOption_ctl1, US_Data.btSaisho_chg,
+					US_Data.btOff_led, US_Data.btEnc_Lock, US_Data.btVol_ini, US_Data.btVol, US_Data.btVol_sel, US_Data.btPj_cmd,
+					US_Data.btCh_link, US_Data.btPower_dly, US_Data.btPj_on_mode, US_Data.btAna_oto_mode, US_Data.btVol_mode,
+					US_Data.btAudio_out_sel, US_Data.btAudio_out_ch, US_Data.btEnc_sel_ini, US_Data.btLAN_kind, US_Data.btIn_chg_auto,
+					US_Data.btAuto_ch, US_Data.bLog, US_Data.btOff_wait, US_Data.bOff_set, US_Data.btDummy);
+				// 入出力調整データ
+				FileDataWrite(WR, EncDec_Data.btOut_size, EncDec_Data.btOut_format, EncDec_Data.btScl_aspct, EncDec_Data.btHDCP_kind,
+					EncDec_Data.btHDCP_mask, EncDec_Data.btHDCP_retry, EncDec_Data.btHDMI_av_out, EncDec_Data.btSDI_out,
+					EncDec_Data.btLine_gain, EncDec_Data.btSDI_av_out, EncDec_Data.btOver_scan, EncDec_Data.btOff_color,
+					EncDec_Data.btEDID_GetTime, EncDec_Data.btHDMIOUT_SELECT, EncDec_Data.btHDCP_OnOff_1, EncDec_Data.btHDCP_OnOff_2,
+					EncDec_Data.btHDCP_OnOff_3, EncDec_Data.btDummy);
+				//EDID
+				FileDataWrite(WR, EDID_Data.btEDID_sel);
+			}finally{
+				WR.Close();
+			}
+		}
 		
 	}
 }
