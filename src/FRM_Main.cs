@@ -432,6 +432,9 @@ namespace CaldeRex
 		private US_DATA US_Data = new US_DATA();										// ユーザー設定
 		private ENCDEC_DATA EncDec_Data = new ENCDEC_DATA();							// 入出力調整設定
 		private EDID_DATA EDID_Data = new EDID_DATA();									// EDID設定
+		private PJ_DATA[] PJ_Data = {new PJ_DATA(), new PJ_DATA(), new PJ_DATA()};		// プロジェクタ設定（OUT1～OUT3）
+		private int PJNum = 0;															// 選択中の出力（0＝OUT1）
+
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
@@ -607,6 +610,54 @@ namespace CaldeRex
 					EncDec_Data.btHDCP_OnOff_3, EncDec_Data.btDummy);
 				//EDID
 				FileDataWrite(WR, EDID_Data.btEDID_sel);
+			}finally{
+				WR.Close();
+			}
+		}
+
+		/// <summary>
+		/// プロジェクタ設定の表示を消去
+		/// </summary>
+		private void SetPJAckFormInit()
+		{
+			this.TXT_PJ_Ack.Text = "";
+			this.LBL_PJ_FileName.Text = "";
+		}
+
+		/// <summary>
+		/// プロジェクタ設定ファイルの値を選択中の出力へ代入
+		/// </summary>
+		/// <remarks>全行が値になってから代入（数値でない行は例外）</remarks>
+		private void PJFileDataSete(System.Collections.ArrayList FileList)
+		{
+			byte[] Cmd = new byte[FileList.Count];
+			for(int i=0;i<Cmd.Length;i++)
+			{Cmd[i] = byte.Parse((string)FileList[i]);}
+			PJ_Data[PJNum].btCmd = Cmd;
+		}
+
+		/// <summary>
+		/// 選択中の出力のプロジェクタ設定を表示（一行に一つ）
+		/// </summary>
+		private void PJDataSet()
+		{
+			string[] Lines = new string[PJ_Data[PJNum].btCmd.Length];
+			for(int i=0;i<Lines.Length;i++)
+			{Lines[i] = PJ_Data[PJNum].btCmd[i].ToString();}
+			this.TXT_PJ_Ack.Lines = Lines;
+		}
+
+		/// <summary>
+		/// プロジェクタ設定ファイル書き込み（表示を取り込み、見出し行なしで一行に一つ）
+		/// </summary>
+		/// <param name="filename">保存するファイル</param>
+		private void FileDataWrite_PJ(string filename)
+		{
+			PJFileDataSete(new System.Collections.ArrayList(this.TXT_PJ_Ack.Lines));
+			StreamWriter WR = new StreamWriter(filename, false, System.Text.Encoding.Default);
+			try
+			{
+				FileDataWrite(WR, PJ_Data[PJNum].btCmd);
 			}finally{
 				WR.Close();
 			}
