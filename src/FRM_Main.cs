@@ -312,6 +312,13 @@ namespace CaldeRex
 			// array sizes must match the save routine exactly; adding or resizing a field shifts
 			// every later value.
 			int i = 0;
+			// 読込みに失敗した時は読込み前の設定に戻す
+			US_DATA US_Old = this.US_Data;
+			ENCDEC_DATA EncDec_Old = this.EncDec_Data;
+			EDID_DATA EDID_Old = this.EDID_Data;
+			this.US_Data = new US_DATA();
+			this.EncDec_Data = new ENCDEC_DATA();
+			this.EDID_Data = new EDID_DATA();
 			
 			try
 			{
@@ -415,6 +422,9 @@ namespace CaldeRex
 				{EDID_Data.btEDID_sel[j]=byte.Parse((string)FileList[i]);i++;}									//EDID選択		
 
 			}catch(Exception ex){
+				this.US_Data = US_Old;
+				this.EncDec_Data = EncDec_Old;
+				this.EDID_Data = EDID_Old;
 				//メインフォームへcatchを渡す
 				throw ex;
 			}

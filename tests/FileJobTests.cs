@@ -65,9 +65,15 @@ namespace CaldeRex.Tests
 		}
 
 		[Fact]
-		public void UsrLoadOfShortFileThrows()
+		public void UsrLoadOfShortFileThrowsAndKeepsPreviousValues()
 		{
-			Assert.Throws<ArgumentOutOfRangeException>(() => Call("FileDataSet", UsrList(176)));
+			LoadUsr(UsrList(177));
+			ArrayList Short = new ArrayList();
+			for(int i=0;i<176;i++){Short.Add("7");}
+			Assert.Throws<ArgumentOutOfRangeException>(() => Call("FileDataSet", Short));
+			Assert.Equal(0, Get<US_DATA>("US_Data").btPj_use);
+			Assert.Equal(167, Get<ENCDEC_DATA>("EncDec_Data").btDummy[7]);
+			Assert.Equal(168, Get<EDID_DATA>("EDID_Data").btEDID_sel[0]);
 		}
 
 		[Fact]
