@@ -238,7 +238,6 @@ namespace CaldeRex
 		private void File_Save()
 		{
 			System.Windows.Forms.DialogResult dr;
-			System.Collections.ArrayList FileList = new System.Collections.ArrayList();
 			
 			// Save uses the same split between unit files and projector files as the loader, and
 			// the two must write in the order the loader reads.
