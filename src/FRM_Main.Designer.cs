@@ -216,7 +216,7 @@ namespace CaldeRex
 			ComboBox Cmb = new ComboBox();
 			Cmb.DropDownStyle = ComboBoxStyle.DropDownList;
 			Cmb.Width = 80;
-			for(int i=0;Data && i<=255;i++)
+			for(int i=0;Data && i<=byte.MaxValue;i++)
 			{Cmb.Items.Add(i.ToString());}
 			// "No Data"は最後（File_Selectが値の設定後に消す）
 			Cmb.SelectedIndex = Cmb.Items.Add("No Data");
